@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace FillBlank
+{
+    public partial class ParamsDialog : Window
+    {
+        public ParamsDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}
