@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace FillBlank
+{
+    public partial class App : Application
+    {
+    }
+}
