@@ -25,6 +25,12 @@ namespace FillBlank.Tests
                 return service.GetDiploms().SingleOrDefault(d => d.D1 == d1);
         }
 
+        private static void Remove(string d1)
+        {
+            using (var service = new DataService())
+                service.DeleteDiplom(service.GetDiploms().Single(d => d.D1 == d1));
+        }
+
         private static Diplom NewDiplom(string d1)
         {
             return new Diplom { D1 = d1, D2 = "Анна", D3 = "Сергеевна", D4 = "д4", D5 = "д5", D6 = "д6", D7 = "д7", D8 = "01.07.2026" };
@@ -43,8 +49,7 @@ namespace FillBlank.Tests
             Assert.Equal(new[] { "Анна", "Сергеевна", "д4", "д5", "д6", "д7", "01.07.2026" },
                 new[] { stored.D2, stored.D3, stored.D4, stored.D5, stored.D6, stored.D7, stored.D8 });
 
-            using (var service = new DataService())
-                service.DeleteDiplom(service.GetDiploms().Single(d => d.Id == id));
+            Remove("ТестСоздания");
         }
 
         [X64Fact]
@@ -62,8 +67,7 @@ namespace FillBlank.Tests
 
             Assert.Equal("Петровна", Stored("ТестПравки").D3);
 
-            using (var service = new DataService())
-                service.DeleteDiplom(service.GetDiploms().Single(d => d.D1 == "ТестПравки"));
+            Remove("ТестПравки");
         }
 
         [X64Fact]
@@ -72,8 +76,7 @@ namespace FillBlank.Tests
             using (var service = new DataService())
                 service.CreateDiplom(NewDiplom("ТестУдаления"));
 
-            using (var service = new DataService())
-                service.DeleteDiplom(service.GetDiploms().Single(d => d.D1 == "ТестУдаления"));
+            Remove("ТестУдаления");
 
             Assert.Null(Stored("ТестУдаления"));
         }
