@@ -33,6 +33,7 @@ namespace FillBlank.Model
         {
             // загрузить настройки
             LoadSettings();
+            Modified = false;
         }
 
         /// <summary>
