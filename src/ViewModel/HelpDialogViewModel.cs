@@ -2,7 +2,7 @@
  * Backs the help dialog. The constructor opens Help.xps read-only, resolving the path against the
  * current working directory. It exposes the file's fixed document sequence through XpsDoc for a
  * document viewer. OkCommand sets DialogResult to true, which MvvmDialogs uses to close the
- * dialog.
+ * dialog. Cleanup closes the file once the dialog is closed.
  */
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -23,12 +23,20 @@ namespace FillBlank.ViewModel
             OkCommand = new RelayCommand(Ok);
 
             // A new view model is built each time help is shown, so the file is opened again on
-            // every showing.
-            XpsDocument doc = new XpsDocument("Help.xps", System.IO.FileAccess.Read);
+            // every showing and closed by Cleanup.
+            doc = new XpsDocument("Help.xps", System.IO.FileAccess.Read);
             IDocumentPaginatorSource fdse = doc.GetFixedDocumentSequence();
             
             XpsDoc = fdse;
 
+        }
+
+        private readonly XpsDocument doc;
+
+        public override void Cleanup()
+        {
+            doc.Close();
+            base.Cleanup();
         }
 
         private IDocumentPaginatorSource _xpsDoc;

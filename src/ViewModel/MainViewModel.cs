@@ -451,6 +451,7 @@ namespace FillBlank.ViewModel
             };
 
             bool? result = showDialog(viewModel);
+            viewModel.Cleanup();
         }
 
         private void Params()
