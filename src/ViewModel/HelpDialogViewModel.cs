@@ -25,9 +25,7 @@ namespace FillBlank.ViewModel
             // A new view model is built each time help is shown, so the file is opened again on
             // every showing and closed by Cleanup.
             doc = new XpsDocument("Help.xps", System.IO.FileAccess.Read);
-            IDocumentPaginatorSource fdse = doc.GetFixedDocumentSequence();
-            
-            XpsDoc = fdse;
+            XpsDoc = doc.GetFixedDocumentSequence();
 
         }
 
