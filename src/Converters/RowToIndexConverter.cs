@@ -16,15 +16,12 @@ namespace FillBlank.Converters
         public object Convert(object value, Type targetType,
            object parameter, CultureInfo culture)
         {
-
+            DataGridRow row = value as DataGridRow;
+            if (row != null)
             {
-                DataGridRow row = value as DataGridRow;
-                if (row != null)
-                {
-                    return row.GetIndex() + 1;
-                }
-                return -1;
+                return row.GetIndex() + 1;
             }
+            return -1;
         }
 
         public object ConvertBack(object value,
