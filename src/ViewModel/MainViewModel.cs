@@ -278,20 +278,14 @@ namespace FillBlank.ViewModel
         /// </summary>
         private void NewDiplom()
         {
-            string p1 = Dipl.D4;
-            string p2 = Dipl.D5;
-            string p3 = Dipl.D6;
-            string p4 = Dipl.D7;
-            string p5 = Dipl.D8;
-
             Diplom newDipl = new Diplom();
             FillNewDiplom(newDipl);
 
-            newDipl.D4 = p1;
-            newDipl.D5 = p2;
-            newDipl.D6 = p3;
-            newDipl.D7 = p4;
-            newDipl.D8 = p5;
+            newDipl.D4 = Dipl.D4;
+            newDipl.D5 = Dipl.D5;
+            newDipl.D6 = Dipl.D6;
+            newDipl.D7 = Dipl.D7;
+            newDipl.D8 = Dipl.D8;
 
             Dipl = newDipl;
             CopyToOrigin(Dipl);
