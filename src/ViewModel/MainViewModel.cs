@@ -444,7 +444,7 @@ namespace FillBlank.ViewModel
             {
             };
 
-            bool? result = showDialog(viewModel);
+            showDialog(viewModel);
             viewModel.Cleanup();
         }
 
@@ -463,7 +463,7 @@ namespace FillBlank.ViewModel
 
             };
 
-            bool? result = showDialog(viewModel);
+            showDialog(viewModel);
         }
         #endregion
 
